@@ -1,5 +1,4 @@
 using ClosedXML.Excel;
-using ExMrp;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,7 +42,7 @@ namespace ExMrp.Tests
     // 7 シート (品目, 構成, 製造, 購買, カレンダー, 在庫推移, 在庫) のテスト用ブック。
     // 既定値は 製品A (製造, リードタイム2) が 部品B (購買, まるめ10, リードタイム1) を 2 個使う構成で、
     // 2027/01/12 に A の出庫 5、在庫は A=1, B=3。
-    sealed class Book
+    public sealed class Book
     {
         public List<object[]> Items = new List<object[]>
         {
@@ -56,6 +55,14 @@ namespace ExMrp.Tests
         public DateTime Start = new DateTime(2027, 1, 4);
         public List<DateTime> Days = Enumerable.Range(0, 14).Select(i => new DateTime(2027, 1, 4).AddDays(i)).ToList();
         public List<object[]> Stock = new List<object[]> { new object[] { "A", "製品A", 1 }, new object[] { "B", "部品B", 3 } };
+        public int Sheets = 7;
+
+        // 需要のない購買品目を n 件足す
+        public Book AddItems(int n)
+        {
+            Items.AddRange(Enumerable.Range(0, n).Select(i => new object[] { "C" + i, "部品" + i, 1, "個", 1, 1, 0 }));
+            return this;
+        }
 
         public string Save()
         {
@@ -72,6 +79,7 @@ namespace ExMrp.Tests
                 Fill(cal, 3, Days.Select(d => new object[] { d, d.ToString("ddd"), d.DayOfWeek == DayOfWeek.Saturday || d.DayOfWeek == DayOfWeek.Sunday ? 0 : 1 }));
                 wb.AddWorksheet("在庫推移");
                 Fill(wb.AddWorksheet("在庫"), 3, Stock);
+                while (wb.Worksheets.Count > Sheets) wb.Worksheet(wb.Worksheets.Count).Delete();
                 wb.SaveAs(path);
             }
             return path;
