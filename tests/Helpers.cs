@@ -51,7 +51,6 @@ namespace ExMrp.Tests
         };
         public List<object[]> Bom = new List<object[]> { new object[] { "A", "製品A", "B", "部品B", 1, 1, 1, 2 } };
         public List<object[]> Orders = new List<object[]> { new object[] { "", new DateTime(2027, 1, 12), "A", "製品A", 0, 5, "受注" } };
-        public List<object[]> Purchases = new List<object[]>();
         public DateTime Start = new DateTime(2027, 1, 4);
         public List<DateTime> Days = Enumerable.Range(0, 14).Select(i => new DateTime(2027, 1, 4).AddDays(i)).ToList();
         public List<object[]> Stock = new List<object[]> { new object[] { "A", "製品A", 1 }, new object[] { "B", "部品B", 3 } };
@@ -72,7 +71,7 @@ namespace ExMrp.Tests
                 Fill(wb.AddWorksheet("品目"), 2, Items);
                 Fill(wb.AddWorksheet("構成"), 2, Bom);
                 Fill(wb.AddWorksheet("製造"), 2, Orders);
-                Fill(wb.AddWorksheet("購買"), 2, Purchases);
+                Fill(wb.AddWorksheet("購買"), 2, new object[0][]);
                 var cal = wb.AddWorksheet("カレンダー");
                 cal.Cell(1, 1).Value = "MRP開始日";
                 cal.Cell(1, 2).Value = Start;
