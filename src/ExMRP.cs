@@ -314,6 +314,13 @@ namespace ExMrp
 
                         if (tehai < 0)
                         {
+                            //製造オーダー最大数を超えたらそこで止める
+                            if (SEIZOU >= NumOfOrders)
+                            {
+                                TB_Message.Text = "[MRP]製造品目数が制限を超えました" + "\r\n" + TB_Message.Text;
+                                break;
+                            }
+
                             //指定手配まるめ数量の単位に変換
                             try
                             {
@@ -371,7 +378,7 @@ namespace ExMrp
                                 thisCal = cal - int.Parse(kosei_child[1]);
                                 if (thisCal < 1)
                                 {
-                                    thisCal = 0;
+                                    thisCal = 1;
                                 }
                                 if (thisCal > 0)
                                 {
@@ -534,7 +541,7 @@ namespace ExMrp
                             hinmoku[row - 2, h_unit] = workSheet.Cell(row, 4).Value.ToString();      //手配数計算単位
                             hinmoku[row - 2, h_type] = workSheet.Cell(row, 5).Value.ToString();      //手配タイプ
                             hinmoku[row - 2, h_lead] = Math.Ceiling(double.Parse(workSheet.Cell(row, 6).Value.ToString())).ToString();      //リードタイム
-                            hinmoku[row - 2, h_safe] = workSheet.Cell(row, 7).Value.ToString();      //安全在庫
+                            hinmoku[row - 2, h_safe] = (workSheet.Cell(row, 7).Value.ToString() == "" ? 0 : double.Parse(workSheet.Cell(row, 7).Value.ToString())).ToString();      //安全在庫(空欄は0)
 
                             HS_zaiko_SeqToCode.Add((row - 2).ToString(), workSheet.Cell(row, 1).Value.ToString());
                             HS_zaiko_CodeToSeq.Add(workSheet.Cell(row, 1).Value.ToString(), (row - 2).ToString());
@@ -664,7 +671,7 @@ namespace ExMrp
                         kousei[row - 2, k_parent] = workSheet.Cell(row, 1).Value.ToString();      //親コード
                         kousei[row - 2, k_child] = workSheet.Cell(row, 3).Value.ToString();       //子コード
                         kousei[row - 2, k_lead] = Math.Ceiling(double.Parse(workSheet.Cell(row, 5).Value.ToString())).ToString();        //子リードタイム
-                        if (double.Parse(workSheet.Cell(row, 6).Value.ToString()) < 0.0000000001)
+                        if (double.Parse(workSheet.Cell(row, 7).Value.ToString()) < 0.0000000001)
                         {
                             TB_Message.Text = "[構成]" + row.ToString() + "行目 親品目標準出来高量が０に設定されています" + "\r\n" +
                                               TB_Message.Text;
@@ -1348,20 +1355,25 @@ namespace ExMrp
                     workSheet.Cell(ii, 6).Value = (nyuka[ii - 2, n_status]).ToString();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                sError = ex.Message;
                 TB_Message.Text = "[エクセル書込]エラーが発生しました(" + sError + ")" + "\r\n" +
                                   TB_Message.Text;
             }
             finally
             {
-                TB_Message.Text = "[エクセル書込]保存中" + "\r\n" +
-                                  TB_Message.Text;
+                //書込みに失敗したブックは保存しない
+                if (sError == "")
+                {
+                    TB_Message.Text = "[エクセル書込]保存中" + "\r\n" +
+                                      TB_Message.Text;
 
-                workBook.Save();
+                    workBook.Save();
 
-                TB_Message.Text = "[エクセル書込]完了" + "\r\n" +
-                                  TB_Message.Text;
+                    TB_Message.Text = "[エクセル書込]完了" + "\r\n" +
+                                      TB_Message.Text;
+                }
                 workBook.Dispose();
             }
         }
