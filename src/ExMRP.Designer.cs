@@ -332,7 +332,7 @@ namespace ExMrp
             this.BT_exit.TabIndex = 3;
             this.BT_exit.Text = "終了";
             this.BT_exit.UseVisualStyleBackColor = false;
-            this.BT_exit.Click += new System.EventHandler(this.button1_Click);
+            this.BT_exit.Click += new System.EventHandler(this.BT_exit_Click);
             // 
             // BT_open
             // 
@@ -408,7 +408,7 @@ namespace ExMrp
             this.BT_entry.TabIndex = 2;
             this.BT_entry.Text = "ライセンス登録";
             this.BT_entry.UseVisualStyleBackColor = false;
-            this.BT_entry.Click += new System.EventHandler(this.button1_Click_1);
+            this.BT_entry.Click += new System.EventHandler(this.BT_entry_Click);
             // 
             // label2
             // 
@@ -456,7 +456,7 @@ namespace ExMrp
             this.BT_release.TabIndex = 3;
             this.BT_release.Text = "ライセンス解除";
             this.BT_release.UseVisualStyleBackColor = false;
-            this.BT_release.Click += new System.EventHandler(this.button2_Click);
+            this.BT_release.Click += new System.EventHandler(this.BT_release_Click);
             // 
             // TB_licensecode
             // 
@@ -466,7 +466,7 @@ namespace ExMrp
             this.TB_licensecode.Size = new System.Drawing.Size(331, 23);
             this.TB_licensecode.TabIndex = 1;
             // 
-            // Form1
+            // ExMRP
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -475,9 +475,10 @@ namespace ExMrp
             this.Font = new System.Drawing.Font("Yu Gothic UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.ForeColor = System.Drawing.SystemColors.ControlLight;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Name = "ExMRP";             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Name = "ExMRP";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "エクセルでMRP計算 Ver.2.0.0.1";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.ExMRP_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);

@@ -21,7 +21,7 @@ namespace ExMrp
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void ExMRP_Load(object sender, EventArgs e)
         {
             if (Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1)
             {
@@ -1378,17 +1378,17 @@ namespace ExMrp
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void BT_exit_Click(object sender, EventArgs e)
         {
             Application.Exit();
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void BT_entry_Click(object sender, EventArgs e)
         {
             getres("E", TB_licensecode.Text);
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void BT_release_Click(object sender, EventArgs e)
         {
             getres("R", TB_licensecode.Text);
         }
