@@ -582,7 +582,7 @@ namespace ExMrp
                     retcode = 10;
                 }
 
-                TB_Message.Text = "[品目]" + (HINMOKU).ToString() + "件取り込み完了" + "\r\n" +
+                TB_Message.Text = "[品目]" + HINMOKU.ToString() + "件取り込み完了" + "\r\n" +
                                   TB_Message.Text;
 
                 if (retcode >= 10)
@@ -800,7 +800,7 @@ namespace ExMrp
                     }
                 }
 
-                TB_Message.Text = "[構成]" + (KOUSEI).ToString() + "件取り込み完了" + "\r\n" +
+                TB_Message.Text = "[構成]" + KOUSEI.ToString() + "件取り込み完了" + "\r\n" +
                                   TB_Message.Text;
 
                 TB_Message.Text = "[カレンダー]取り込み開始" + "\r\n" +
@@ -924,7 +924,7 @@ namespace ExMrp
                 }
                 else
                 {
-                    TB_Message.Text = "[カレンダー]" + (CALENDAR).ToString() + "件取り込み完了" + "\r\n" +
+                    TB_Message.Text = "[カレンダー]" + CALENDAR.ToString() + "件取り込み完了" + "\r\n" +
                                       TB_Message.Text;
                 }
 
@@ -1060,7 +1060,7 @@ namespace ExMrp
                     }
                 }
 
-                TB_Message.Text = "[製造]" + (SEIZOU).ToString() + "件取り込み完了" + "\r\n" +
+                TB_Message.Text = "[製造]" + SEIZOU.ToString() + "件取り込み完了" + "\r\n" +
                                   TB_Message.Text;
 
                 if (retcode >= 10)
@@ -1180,7 +1180,7 @@ namespace ExMrp
                         row++;
                     }
                 }
-                TB_Message.Text = "[購買]" + (NYUKA).ToString() + "件取り込み完了" + "\r\n" +
+                TB_Message.Text = "[購買]" + NYUKA.ToString() + "件取り込み完了" + "\r\n" +
                                   TB_Message.Text;
             }
             catch
@@ -1255,7 +1255,6 @@ namespace ExMrp
                 double[] baseArray2 = new double[Maxcal];
                 double[] baseArray3 = new double[Maxcal];
 
-                int count_haisen = 0;
                 double old_zai = 0;
 
                 for (hp_pr = 0; hp_pr < NumOfItem; hp_pr++)
@@ -1263,13 +1262,12 @@ namespace ExMrp
                     TB_LAMP.Text = hp_pr.ToString();
                     System.Windows.Forms.Application.DoEvents();
 
-                    if (hinmoku[hp_pr, 0].ToString().Length > 0)
+                    if (hinmoku[hp_pr, h_code].Length > 0)
                     {
-                        count_haisen++;
                         try
                         {
-                            workSheet.Cell(ho + hp_pr * 3 + 1, 1).Value = hinmoku[hp_pr, 0].ToString();
-                            workSheet.Cell(ho + hp_pr * 3 + 1, 2).Value = hinmoku[hp_pr, 1].ToString();
+                            workSheet.Cell(ho + hp_pr * 3 + 1, 1).Value = hinmoku[hp_pr, h_code];
+                            workSheet.Cell(ho + hp_pr * 3 + 1, 2).Value = hinmoku[hp_pr, h_name];
                             workSheet.Cell(ho + hp_pr * 3 + 1, 3).Value = str_reportArray[1];
                             workSheet.Cell(ho + hp_pr * 3 + 2, 3).Value = str_reportArray[2];
                             workSheet.Cell(ho + hp_pr * 3 + 3, 3).Value = str_reportArray[3];
@@ -1328,13 +1326,13 @@ namespace ExMrp
                 for (int ii = 2; ii < SEIZOU + 2; ii++)
                 {
                     TB_LAMP.Text = ii.ToString();
-                    workSheet.Cell(ii, 1).Value = (seizou[ii - 2, s_reqDt]).ToString();
-                    workSheet.Cell(ii, 2).Value = (seizou[ii - 2, s_order]).ToString();
-                    workSheet.Cell(ii, 3).Value = (seizou[ii - 2, s_code]).ToString();
-                    workSheet.Cell(ii, 4).Value = (seizou[ii - 2, s_name]).ToString();
-                    workSheet.Cell(ii, 5).Value = (seizou[ii - 2, s_qty]).ToString();
-                    workSheet.Cell(ii, 6).Value = (seizou[ii - 2, s_ship]).ToString();
-                    workSheet.Cell(ii, 7).Value = (seizou[ii - 2, s_status]).ToString();
+                    workSheet.Cell(ii, 1).Value = seizou[ii - 2, s_reqDt];
+                    workSheet.Cell(ii, 2).Value = seizou[ii - 2, s_order];
+                    workSheet.Cell(ii, 3).Value = seizou[ii - 2, s_code];
+                    workSheet.Cell(ii, 4).Value = seizou[ii - 2, s_name];
+                    workSheet.Cell(ii, 5).Value = seizou[ii - 2, s_qty];
+                    workSheet.Cell(ii, 6).Value = seizou[ii - 2, s_ship];
+                    workSheet.Cell(ii, 7).Value = seizou[ii - 2, s_status];
                 }
 
                 //■購買オーダー
@@ -1347,12 +1345,12 @@ namespace ExMrp
                 for (int ii = 2; ii < NYUKA + 2; ii++)
                 {
                     TB_LAMP.Text = ii.ToString();
-                    workSheet.Cell(ii, 1).Value = (nyuka[ii - 2, n_reqDt]).ToString();
-                    workSheet.Cell(ii, 2).Value = (nyuka[ii - 2, n_order]).ToString();
-                    workSheet.Cell(ii, 3).Value = (nyuka[ii - 2, n_code]).ToString();
-                    workSheet.Cell(ii, 4).Value = (nyuka[ii - 2, n_name]).ToString();
-                    workSheet.Cell(ii, 5).Value = (nyuka[ii - 2, n_qty]).ToString();
-                    workSheet.Cell(ii, 6).Value = (nyuka[ii - 2, n_status]).ToString();
+                    workSheet.Cell(ii, 1).Value = nyuka[ii - 2, n_reqDt];
+                    workSheet.Cell(ii, 2).Value = nyuka[ii - 2, n_order];
+                    workSheet.Cell(ii, 3).Value = nyuka[ii - 2, n_code];
+                    workSheet.Cell(ii, 4).Value = nyuka[ii - 2, n_name];
+                    workSheet.Cell(ii, 5).Value = nyuka[ii - 2, n_qty];
+                    workSheet.Cell(ii, 6).Value = nyuka[ii - 2, n_status];
                 }
             }
             catch (Exception ex)
