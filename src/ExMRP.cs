@@ -812,21 +812,21 @@ namespace ExMrp
                 row = 3;
                 int thisSeq = -1;
                 DateTime thisDay = DateTime.MinValue;
-                DateTime cl_flow;
+                DateTime mrpStartDay;
                 string cell_value = workSheet.Cell(1, 2).Value.ToString();
 
                 if (cell_value.IndexOf("/") > -1)
                 {
-                    cl_flow = DateTime.Parse(cell_value);
+                    mrpStartDay = DateTime.Parse(cell_value);
                 }
                 else
                 {
-                    cl_flow = DateTime.FromOADate(double.Parse(cell_value));
+                    mrpStartDay = DateTime.FromOADate(double.Parse(cell_value));
                 }
 
                 if (System.Configuration.ConfigurationManager.AppSettings["debug"] == "YES")
                 {
-                    TB_Message.Text = "MRP開始日：" + cell_value + " / " + cl_flow.ToString("yyyy/MM/dd") + "\r\n" + TB_Message.Text;
+                    TB_Message.Text = "MRP開始日：" + cell_value + " / " + mrpStartDay.ToString("yyyy/MM/dd") + "\r\n" + TB_Message.Text;
                 }
 
                 while (true)
@@ -866,9 +866,9 @@ namespace ExMrp
                         }
 
                         //MRPカレンダー開始を指定
-                        if (cl_flow == th_day)
+                        if (mrpStartDay == th_day)
                         {
-                            thisDay = cl_flow;
+                            thisDay = mrpStartDay;
                             thisSeq = 0;
                         }
 
@@ -942,7 +942,7 @@ namespace ExMrp
 
                 row = 2;
                 DateTime ht_date = DateTime.Now;
-                string string00;
+                string fieldValue;
                 int thisItem;
                 int thisCal;
                 while (true)
@@ -972,14 +972,14 @@ namespace ExMrp
 
                     try
                     {
-                        string00 = workSheet.Cell(row, 7).Value.ToString();
-                        if (string00.IndexOf("MRP") < 0)
+                        fieldValue = workSheet.Cell(row, 7).Value.ToString();
+                        if (fieldValue.IndexOf("MRP") < 0)
                         {
-                            seizou[SEIZOU, s_status] = string00;
+                            seizou[SEIZOU, s_status] = fieldValue;
                             baseValue = workSheet.Cell(row, 1).Value.ToString();       //指示日
                             if (baseValue == "")
                             {
-                                string00 = "";
+                                fieldValue = "";
                             }
                             else
                             {
@@ -991,9 +991,9 @@ namespace ExMrp
                                 {
                                     ht_date = DateTime.FromOADate(double.Parse(baseValue));
                                 }
-                                string00 = ht_date.ToString("yyyy/MM/dd");
+                                fieldValue = ht_date.ToString("yyyy/MM/dd");
                             }
-                            seizou[SEIZOU, s_reqDt] = string00;
+                            seizou[SEIZOU, s_reqDt] = fieldValue;
 
                             baseValue = workSheet.Cell(row, 2).Value.ToString();       //入庫日
                             if (baseValue.IndexOf("/") > -1)
@@ -1004,42 +1004,42 @@ namespace ExMrp
                             {
                                 ht_date = DateTime.FromOADate(double.Parse(baseValue));
                             }
-                            string00 = ht_date.ToString("yyyy/MM/dd");
-                            seizou[SEIZOU, s_order] = string00;
+                            fieldValue = ht_date.ToString("yyyy/MM/dd");
+                            seizou[SEIZOU, s_order] = fieldValue;
 
                             seizou[SEIZOU, s_code] = workSheet.Cell(row, 3).Value.ToString();       //品目コード
 
                             if (workSheet.Cell(row, 4).Value.ToString() == "")
                             {
-                                string00 = "";
+                                fieldValue = "";
                             }
                             else
                             {
-                                string00 = workSheet.Cell(row, 4).Value.ToString();
+                                fieldValue = workSheet.Cell(row, 4).Value.ToString();
                             }
-                            seizou[SEIZOU, s_name] = string00;         //品目名称
+                            seizou[SEIZOU, s_name] = fieldValue;         //品目名称
                             if (workSheet.Cell(row, 5).Value.ToString() == "")
                             {
-                                string00 = "0";
+                                fieldValue = "0";
                             }
                             else
                             {
-                                string00 = workSheet.Cell(row, 5).Value.ToString();
+                                fieldValue = workSheet.Cell(row, 5).Value.ToString();
                             }
-                            seizou[SEIZOU, s_qty] = string00;         //品目数量
+                            seizou[SEIZOU, s_qty] = fieldValue;         //品目数量
                             if (workSheet.Cell(row, 6).Value.ToString() == "")
                             {
-                                string00 = "0";
+                                fieldValue = "0";
                             }
                             else
                             {
-                                string00 = workSheet.Cell(row, 6).Value.ToString();
+                                fieldValue = workSheet.Cell(row, 6).Value.ToString();
                             }
-                            seizou[SEIZOU, s_ship] = string00;        //品目出庫
+                            seizou[SEIZOU, s_ship] = fieldValue;        //品目出庫
 
                             thisItem = int.Parse(HS_zaiko_CodeToSeq[seizou[SEIZOU, s_code]].ToString());
-                            string00 = ht_date.ToString("yyyy/MM/dd");
-                            thisCal = int.Parse(HS_CAL_DateToSeq[string00].ToString());
+                            fieldValue = ht_date.ToString("yyyy/MM/dd");
+                            thisCal = int.Parse(HS_CAL_DateToSeq[fieldValue].ToString());
 
                             zaiko[thisItem, z_in, thisCal] = zaiko[thisItem, z_in, thisCal] + double.Parse(seizou[SEIZOU, s_qty]);
                             zaiko[thisItem, z_out, thisCal] = zaiko[thisItem, z_out, thisCal] + double.Parse(seizou[SEIZOU, s_ship]);
@@ -1088,8 +1088,8 @@ namespace ExMrp
 
                     try
                     {
-                        string00 = workSheet.Cell(row, 6).Value.ToString();
-                        if (string00.IndexOf("MRP") < 0)
+                        fieldValue = workSheet.Cell(row, 6).Value.ToString();
+                        if (fieldValue.IndexOf("MRP") < 0)
                         {
                             if (workSheet.Cell(row, 2).Value.ToString() == "")
                             {
@@ -1099,12 +1099,12 @@ namespace ExMrp
                                 break;
                             }
 
-                            nyuka[NYUKA, n_status] = string00;
+                            nyuka[NYUKA, n_status] = fieldValue;
 
                             baseValue = workSheet.Cell(row, 1).Value.ToString();       //指示日
                             if (baseValue == "")
                             {
-                                string00 = "";
+                                fieldValue = "";
                             }
                             else
                             {
@@ -1116,17 +1116,17 @@ namespace ExMrp
                                 {
                                     ht_date = DateTime.FromOADate(double.Parse(baseValue));
                                 }
-                                string00 = ht_date.ToString("yyyy/MM/dd");
+                                fieldValue = ht_date.ToString("yyyy/MM/dd");
                             }
                             if (workSheet.Cell(row, 1).Value.ToString() == "")
                             {
-                                string00 = "";
+                                fieldValue = "";
                             }
                             else
                             {
-                                string00 = ht_date.ToString("yyyy/MM/dd");
+                                fieldValue = ht_date.ToString("yyyy/MM/dd");
                             }
-                            nyuka[NYUKA, n_reqDt] = string00;
+                            nyuka[NYUKA, n_reqDt] = fieldValue;
 
                             baseValue = workSheet.Cell(row, 2).Value.ToString();       //入庫日
                             if (baseValue.IndexOf("/") > -1)
@@ -1137,27 +1137,27 @@ namespace ExMrp
                             {
                                 ht_date = DateTime.FromOADate(double.Parse(baseValue));
                             }
-                            string00 = ht_date.ToString("yyyy/MM/dd");
+                            fieldValue = ht_date.ToString("yyyy/MM/dd");
                             if (workSheet.Cell(row, 2).Value.ToString() == null)
                             {
-                                string00 = "";
+                                fieldValue = "";
                             }
                             else
                             {
-                                string00 = ht_date.ToString("yyyy/MM/dd");
+                                fieldValue = ht_date.ToString("yyyy/MM/dd");
                             }
-                            nyuka[NYUKA, n_order] = string00;
+                            nyuka[NYUKA, n_order] = fieldValue;
 
                             nyuka[NYUKA, n_code] = workSheet.Cell(row, 3).Value.ToString();       //品目コード
                             if (workSheet.Cell(row, 4).Value.ToString() == null)
                             {
-                                string00 = "";
+                                fieldValue = "";
                             }
                             else
                             {
-                                string00 = workSheet.Cell(row, 4).Value.ToString();
+                                fieldValue = workSheet.Cell(row, 4).Value.ToString();
                             }
-                            nyuka[NYUKA, n_name] = string00;         //品目名称
+                            nyuka[NYUKA, n_name] = fieldValue;         //品目名称
                             nyuka[NYUKA, n_qty] = workSheet.Cell(row, 5).Value.ToString();         //品目数量
 
                             thisItem = int.Parse(HS_zaiko_CodeToSeq[nyuka[NYUKA, n_code]].ToString());
